@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class addforce : MonoBehaviour {
+	public GameObject cube1;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		Destroy (cube1, .1f);
+		cube1.GetComponent<Collider>().enabled=false;
+	}
+}
