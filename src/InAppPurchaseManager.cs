@@ -13,7 +13,17 @@ public class InAppPurchaseManager : MonoBehaviour
     "com.daldalor.bottleshoot.50kcoins",
     "com.daldalor.bottleshoot.100kcoins",
     "com.daldalor.bottleshoot.300kcoins",
-    "com.daldalor.bottleshoot.600kcoins"
+    "com.daldalor.bottleshoot.600kcoins",
+    "com.daldalor.bottleshoot.offer3",
+    "com.daldalor.bottleshoot.offer4",
+    "com.daldalor.bottleshoot.offer5",
+    "com.daldalor.bottleshoot.offer6",
+    "com.daldalor.bottleshoot.pack1",
+    "com.daldalor.bottleshoot.pack2",
+    "com.daldalor.bottleshoot.pack3",
+    "com.daldalor.bottleshoot.pack4",
+    "com.daldalor.bottleshoot.pack5",
+    "com.daldalor.bottleshoot.unlockallguns"
     };
 
     private void Start()

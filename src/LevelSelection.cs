@@ -20,11 +20,11 @@ public class LevelSelection : MonoBehaviour
         SetUIResolution();
 
        
-        if (PlayerPrefs.GetInt("UnlockedLevels") <= 0)
+        if (PlayerPrefs.GetInt("unlockedLevels") <= 0)
         {
-            PlayerPrefs.SetInt("UnlockedLevels", 1);
+            PlayerPrefs.SetInt("unlockedLevels", 1);
         }
-        level = PlayerPrefs.GetInt("UnlockedLevels");
+        level = PlayerPrefs.GetInt("unlockedLevels");
 
     }
 

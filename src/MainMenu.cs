@@ -167,14 +167,14 @@ public class MainMenu : MonoBehaviour {
 		// The panels are switched by whole-unit moves, so y == 0 tells which one is in view: hud
 		// at 0 means the main menu is shown.
 		if (Input.GetKeyDown(KeyCode.Escape))
-			if(hud.transform.position.y == 0 && quitpage.gameObject.activeInHierarchy == false)
+			if(hud.transform.position.y == 0 && quitpage.transform.localScale.x == 0)
 		{		
 			Invoke("ShowQuitPage", 0.5f);		
 
 		}		
 		
 		if (Input.GetKeyDown(KeyCode.Escape))
-			if(hud.transform.position.y == 0 && quitpage.gameObject.activeInHierarchy)
+			if(hud.transform.position.y == 0 && quitpage.transform.localScale.x != 0)
 		{
 			
 			Invoke("HideQuitPage", 0.5f);
@@ -203,8 +203,8 @@ public class MainMenu : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0)) {
 			
 			
-			// Clicks are handled only while the quit page is inactive.
-			if (quitpage.gameObject.activeInHierarchy == false) {
+			// Clicks are handled only while the quit page is hidden.
+			if (quitpage.transform.localScale.x == 0) {
 				
 				
 				// The store opens at once, with no sound or punch animation.

@@ -25,7 +25,7 @@ public class PushNotificator : MonoBehaviour
         OneSignal.EnableInAppAlertNotification(false);
         // The tag is sent each time the tester flag is reported, so the server-side tag follows
         // the latest value.
-        GameConfigs2015.TesterEventIm += imtester;
+        gameConfigs.TesterEventIm += imtester;
     }
 
     void imtester(bool iam)
