@@ -151,3 +151,252 @@ public class GunSelectionTests
         Assert.Equal("MainMenu", Scene);
     }
 }
+
+public class LevelSelectionTests
+{
+    [Fact]
+    public void PickingALevelShowsItsImageAndEitherTheLockOrContinue()
+    {
+        Run("LevelSelection1", ("UnlockTheme1", 3));
+        var sl = Get<SelectLevel>();
+        Assert.Same(sl.locktex, sl.T1Levels[3].texture);
+        Assert.NotSame(sl.locktex, sl.T1Levels[1].texture);
+        Assert.False(sl.AllLevelNumbers[3].gameObject.activeSelf);
+        Assert.True(sl.LevelsImages[2].enabled);
+        Player.Tap("Level5");
+        Assert.True(sl.LockImageForLevel.enabled);
+        Assert.False(sl.ContinueBtn.activeSelf);
+        Player.Tap("Level2");
+        Assert.True(sl.LevelsImages[1].enabled);
+        Assert.False(sl.LevelsImages[4].enabled);
+        Assert.Same(sl.SelectedLevelTex, sl.T1Levels[1].texture);
+        Assert.False(sl.LockImageForLevel.enabled);
+        Assert.True(sl.ContinueBtn.activeSelf);
+        Player.Click("SelectLevel", "StoreOfferFunction", "ContinueBtn");
+        Player.Wait(0.6f);
+        Assert.Equal("LoadingScene", Scene);
+        Assert.Equal("Level2", Loading.LevelToLoad);
+    }
+
+    [Fact]
+    public void ArrowsPageTheSetsOfTen()
+    {
+        Run("LevelSelection1", ("UnlockTheme1", 12));
+        Assert.Equal(0, Obj("set2").transform.position.x);
+        Player.Tap("rightarrow");
+        Player.Wait(0.3f);
+        Assert.Equal(0, Obj("set3").transform.position.x);
+        Assert.Equal(10, Obj("set2").transform.position.x);
+        Player.Tap("leftarrow");
+        Player.Tap("leftarrow");
+        Player.Wait(0.3f);
+        Assert.Equal(0, Obj("set1").transform.position.x);
+        Assert.False(Obj("leftarrow").activeSelf);
+    }
+
+    [Fact]
+    public void UnlockAllAndSkipLevelAskBillingUntilEveryLevelIsOpen()
+    {
+        Run("LevelSelection1", ("UnlockTheme1", 2));
+        Player.Tap("unlockall");
+        Player.Tap("SkipLevel");
+        Assert.True(Logged("purchaseProduct com.daldalor.bottleshoot.unlockalllevels"));
+        Assert.True(Logged("purchaseProduct com.daldalor.bottleshoot.300kcoins"));
+        Run("LevelSelection1", ("UnlockTheme1", 45));
+        Assert.False(Obj("unlockall").activeSelf);
+        Assert.False(Obj("SkipLevel").activeSelf);
+        Assert.Equal(0, Obj("set5").transform.position.x);
+    }
+
+    [Theory]
+    [InlineData(4, 0, true)]
+    [InlineData(10, 0, true)]
+    [InlineData(5, 0, false)]
+    [InlineData(4, 1, false)]
+    public void TheRatePopupShowsAtLevelsFourAndTenUntilRated(int unlocked, int rated, bool shown)
+    {
+        Run("LevelSelection1", ("UnlockTheme1", unlocked), ("IsClickedRate", rated));
+        Assert.Equal(shown, Obj("RateItObj").activeSelf);
+    }
+
+    [Fact]
+    public void TheRatePopupHoldsLevelClicksAndRatingOpensTheStorePage()
+    {
+        Run("LevelSelection1", ("UnlockTheme1", 4));
+        Player.Wait(0.3f);
+        Assert.True(Obj("RateBtn").activeSelf);
+        Player.Tap("Level2");
+        Assert.Equal(4, SelectLevel.levelnum);
+        Player.Click("SelectLevel", "StoreOfferFunction", "RateBtn");
+        Assert.Equal("market://details?id=com.daldalor.bottleshooterexpert", Engine.LastURL);
+        Assert.Equal(1, Int("IsClickedRate"));
+        Assert.False(Obj("RateItObj").activeSelf);
+    }
+
+    [Fact]
+    public void BackAndEscapeReturnToGunSelection()
+    {
+        Run("LevelSelection1");
+        Player.Tap("Back");
+        Player.Wait(0.6f);
+        Assert.Equal("GunSelection", Scene);
+        Run("LevelSelection1", ("UnlockTheme1", 4));
+        Player.Key(KeyCode.Escape);
+        Player.Wait(0.6f);
+        Assert.False(Obj("RateItObj").activeSelf);
+        Assert.Equal("LevelSelection1", Scene);
+        Player.Key(KeyCode.Escape);
+        Player.Wait(0.6f);
+        Assert.Equal("GunSelection", Scene);
+    }
+}
+
+public class ThemeTests
+{
+    [Fact]
+    public void EachThemeOpensItsGridWhereOnlyUnlockedLevelsLoad()
+    {
+        Run("ThemeSelection", ("SelectedGunNumber", 1));
+        Player.Tap("Theme2");
+        Assert.Equal("LevelSelection2", Scene);
+        Player.Tap("Level3");
+        Player.Wait(0.6f);
+        Assert.Equal("Level11", Scene);
+
+        Run("ThemeSelection", ("SelectedGunNumber", 1));
+        Player.Tap("Theme3");
+        Assert.Equal("LevelSelection3", Scene);
+        Player.Tap("Level2");
+        Player.Wait(0.6f);
+        Assert.Equal("LevelSelection3", Scene);
+        Player.Tap("Level1");
+        Player.Wait(0.6f);
+        Assert.Equal("Level17", Scene);
+    }
+
+    [Fact]
+    public void BackLeadsToThemesThenTheMenu()
+    {
+        Run("LevelSelection2");
+        Player.Tap("Back");
+        Assert.Equal("ThemeSelection", Scene);
+        Player.Tap("Theme1");
+        Assert.Equal("LevelSelection1", Scene);
+        Run("ThemeSelection");
+        Player.Tap("Back");
+        Assert.Equal("MainMenu", Scene);
+    }
+}
+
+public class LoadingTests
+{
+    [Fact]
+    public void TheBarCountsToAHundredThenTheLevelLoads()
+    {
+        Run("LoadingScene", ("SelectedGunNumber", 1));
+        Player.Wait(2);
+        var loading = Get<Loading>();
+        Assert.InRange(loading.RandomNumForLoad, 35, 45);
+        Assert.Equal(System.Math.Round(loading.LoadingImage.fillAmount * 100) + "%", loading.Percenttext.text);
+        Player.Wait(2.8f);
+        Assert.Equal("LoadingScene", Scene);
+        Player.Wait(0.5f);
+        Assert.Equal("Level1", Scene);
+    }
+}
+
+public class StoreTests
+{
+    [Fact]
+    public void PricesSavedOrBuyOnTwoPagesAndEachBuyAsksForItsProduct()
+    {
+        Run("Store", ("com.daldalor.bottleshoot.noads", "$0.99"));
+        var store = Get<StoreScript>();
+        Assert.Equal("$0.99", store.BuyPrices[0].text);
+        Assert.Equal("BUY", store.BuyPrices[5].text);
+        Assert.Equal("BUY", store.BuyPrices1[4].text);
+        Assert.False(store.Part2.activeSelf);
+        Player.Click("StoreScript", "StoreButtonaction", "NextBtn");
+        Assert.True(store.Part2.activeSelf);
+        Assert.False(store.Part1.activeSelf);
+        Assert.True(store.PrevBtn.activeSelf);
+        Assert.False(store.NextBtn.activeSelf);
+        Player.Click("StoreScript", "StoreButtonaction", "Buy7");
+        Player.Click("StoreScript", "StoreButtonaction", "Buy11");
+        Player.Click("StoreScript", "StoreButtonaction", "Buy4");
+        Assert.True(Logged("purchaseProduct com.daldalor.bottleshoot.pack1"));
+        Assert.True(Logged("purchaseProduct com.daldalor.bottleshoot.pack5"));
+        Assert.True(Logged("purchaseProduct com.daldalor.bottleshoot.20kcoins"));
+        Player.Click("StoreScript", "StoreButtonaction", "PrevBtn");
+        Assert.True(store.Part1.activeSelf);
+    }
+
+    [Fact]
+    public void BackAndEscapeReturnToTheMenu()
+    {
+        Run("Store");
+        Player.Click("StoreScript", "StoreButtonaction", "Back");
+        Player.Wait(0.6f);
+        Assert.Equal("MainMenu", Scene);
+        Run("Store");
+        Player.Key(KeyCode.Escape);
+        Player.Wait(0.6f);
+        Assert.Equal("MainMenu", Scene);
+    }
+}
+
+public class SettingsAndSoundTests
+{
+    [Fact]
+    public void TheSettingsPopupClosesAndResumesTime()
+    {
+        Run("MainMenu");
+        Player.Tap("Settingsbtn");
+        Player.Wait(0.6f);
+        Time.timeScale = 0;
+        Player.Tap("close");
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(Obj("settings").activeSelf);
+    }
+
+    [Fact]
+    public void SoundOffAndOnPauseAndResumeAudio()
+    {
+        Run("MainMenu");
+        Player.Tap("Settingsbtn");
+        Player.Wait(0.6f);
+        Player.Tap("SoundON");
+        Assert.True(AudioListener.pause);
+        Assert.True(Obj("SoundOFF").activeSelf);
+        Player.Tap("SoundOFF");
+        Assert.False(AudioListener.pause);
+        Assert.True(Obj("SoundON").activeSelf);
+    }
+
+    [Fact]
+    public void MusicIsMutedByMusicKey()
+    {
+        Run("MainMenu", ("musicKey", 1));
+        Assert.True(Obj("Music").GetComponent<AudioSource>().mute);
+        Run("MainMenu");
+        Assert.False(Obj("Music").GetComponent<AudioSource>().mute);
+    }
+
+    [Fact]
+    public void SoundsPlayUnlessSoundKeyIsSetAndBottlesUseTheSecondSourceWhileTheFirstPlays()
+    {
+        Run("MainMenu", ("soundKey", 1));
+        Player.Tap("achievements");
+        Assert.Null(Get<SoundController>().GetComponent<AudioSource>().clip);
+        Run("MainMenu");
+        var sc = Get<SoundController>();
+        Player.Tap("achievements");
+        Assert.Same(sc.clickSound, sc.GetComponent<AudioSource>().clip);
+        Player.Wait(1.1f);
+        sc.Playbottleshoot();
+        Assert.Same(sc.BottleShoot, sc.audioSources[0].clip);
+        Assert.Null(sc.audioSources[1].clip);
+        sc.Playbottleshoot();
+        Assert.Same(sc.BottleShoot, sc.audioSources[1].clip);
+    }
+}
