@@ -16,11 +16,15 @@ public static class Game
         .Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
 
     /// <summary>Starts the game afresh from a scene, as a new run would: the engine and the scripts' static state are reset.</summary>
-    public static void Run(string scene, params (string key, object value)[] prefs)
+    public static void Run(string scene, params (string key, object value)[] prefs) => Run(scene, null, prefs);
+
+    /// <summary>The same, with the scripts' static values the test sets before the scene loads.</summary>
+    public static void Run(string scene, Action before, params (string key, object value)[] prefs)
     {
         foreach (var (field, value) in initial) field.SetValue(null, value is Array a ? a.Clone() : value);
         Player.Start(scene, () =>
         {
+            before?.Invoke();
             foreach (var (key, value) in prefs)
                 if (value is int i) PlayerPrefs.SetInt(key, i); else PlayerPrefs.SetString(key, (string)value);
         });
