@@ -37,10 +37,10 @@ public static class Game
     public static int Int(string key) => PlayerPrefs.GetInt(key);
     public static string Str(string key) => PlayerPrefs.GetString(key);
 
-    /// <summary>A paid purchase: the test raises the billing service's success event itself.</summary>
-    public static void Paid(string eventName, string productId)
+    /// <summary>Raises a billing event from the test's own code, as the service would on a paid purchase.</summary>
+    public static void Raise(string eventName, params object[] args)
     {
         var handler = (Delegate)typeof(GoogleIABManager).GetField(eventName, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-        handler.DynamicInvoke(new GooglePurchase { productId = productId });
+        handler.DynamicInvoke(args);
     }
 }
