@@ -102,8 +102,9 @@ public static class Player
             var mesh = g.GetComponent<TextMesh>();
             var text = g.GetComponent<UnityEngine.UI.Text>();
             if (gui && gui.enabled) yield return g.name + " = " + gui.text;
-            if (mesh) yield return g.name + " = " + mesh.text;
-            if (text && text.enabled) yield return g.name + " = " + text.text;
+            bool shown = g.transform.lossyScale.x != 0;
+            if (mesh && shown) yield return g.name + " = " + mesh.text;
+            if (text && text.enabled && shown) yield return g.name + " = " + text.text;
         }
         yield return "buttons: " + string.Join(" ", Engine.Objects.Where(g => g.activeInHierarchy
             && (g.GetComponent<GUITexture>() is GUITexture t && t && t.enabled || g.GetComponent<Collider>() is Collider c && c && c.enabled)).Select(g => g.name));

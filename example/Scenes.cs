@@ -152,6 +152,7 @@ public static class Scenes
         mm.helpbg = Tex("helpbg", help, 0.2f, 0.1f);
         mm.helpcloseback = Tex("helpcloseback", help, 0.85f, 0.6f);
         mm.quitpage = Obj("quitpage", root);
+        Make<Text>("QuitTitle", mm.quitpage).text = "Quit the game?";
 
         Make<AudioSource>("Music").gameObject.AddComponent<CheckBgSound>();
         Sounds();

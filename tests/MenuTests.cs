@@ -50,15 +50,16 @@ public class MainMenuTests
     public void EscapeShowsAndHidesTheQuitPageAndClicksWaitMeanwhile()
     {
         Run("MainMenu");
+        Assert.DoesNotContain("QuitTitle = Quit the game?", Player.Show());
         Player.Key(KeyCode.Escape);
         Player.Wait(0.6f);
-        Assert.Equal(Vector3.one, Obj("quitpage").transform.localScale);
+        Assert.Contains("QuitTitle = Quit the game?", Player.Show());
         Player.Tap("store");
         Player.Wait(0.1f);
         Assert.Equal("MainMenu", Scene);
         Player.Key(KeyCode.Escape);
         Player.Wait(0.6f);
-        Assert.Equal(Vector3.zero, Obj("quitpage").transform.localScale);
+        Assert.DoesNotContain("QuitTitle = Quit the game?", Player.Show());
     }
 
     [Fact]
@@ -159,6 +160,7 @@ public class LevelSelectionTests
     {
         Run("LevelSelection1", ("UnlockTheme1", 3));
         var sl = Get<SelectLevel>();
+        Assert.False(PlusButtonsAPIExample.mee.buttonsShown);
         Assert.Same(sl.locktex, sl.T1Levels[3].texture);
         Assert.NotSame(sl.locktex, sl.T1Levels[1].texture);
         Assert.False(sl.AllLevelNumbers[3].gameObject.activeSelf);
