@@ -131,7 +131,7 @@ public static class Player
                 default: Console.WriteLine("unknown command: " + w[0]); break;
             }
         }
-        catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException)
+        catch (Exception e)
         {
             Console.WriteLine("cannot: " + line + " (" + e.Message + ")");
         }

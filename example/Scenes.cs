@@ -227,7 +227,7 @@ public static class Scenes
     {
         var gm = Make<GameManager>("GameManager");
         gm.levelno = n;
-        gm.bullets = Many(45, i => 10 + i / 5);
+        gm.bullets = Many(45, i => 10);
         gm.targets = Many(45, i => 6);
         gm.btscount = gm.bullets[n - 1];
         gm.Tgcount = gm.targets[n - 1];

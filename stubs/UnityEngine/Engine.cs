@@ -261,7 +261,7 @@ namespace UnityEngine
                     {
                         var v = f.GetValue(c);
                         if (v is Object o && map.TryGetValue(o, out var n)) f.SetValue(c, n);
-                        else if (v is Array a && !(v is string))
+                        else if (v is Array a)
                         {
                             var b = (Array)a.Clone();
                             for (int i = 0; i < b.Length; i++)
