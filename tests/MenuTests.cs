@@ -107,7 +107,7 @@ public class GunSelectionTests
         var turned = gs.Gun2.transform.localEulerAngles.y;
         Player.Wait(1.3f);
         Assert.NotEqual(turned, gs.Gun2.transform.localEulerAngles.y);
-        Assert.True(Vector3.Distance(gs.Gun2Obj.transform.position, gs.MiddleMovePos.transform.position) < 0.2f);
+        Assert.True((gs.Gun2Obj.transform.position - gs.MiddleMovePos.transform.position).magnitude < 0.2f);
         Player.Click("GunSelection", "ButtonActions", "Prev");
         Assert.Equal(1, gs.CurrentCount);
         Assert.True(gs.Gun1.GetComponent<RotateY>().enabled);

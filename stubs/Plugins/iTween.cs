@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeOutExpo, easeInOutExpo, easeInOutBack, punch }
+    public enum EaseType { linear, easeOutExpo }
 
     public static Hashtable Hash(params object[] args)
     {

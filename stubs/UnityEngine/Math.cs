@@ -21,7 +21,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
         internal Vector3(Num.Vector3 v) : this(v.X, v.Y, v.Z) { }
         internal Num.Vector3 Nv => new Num.Vector3(x, y, z);
         public static Vector3 zero => new Vector3(0, 0, 0);
@@ -44,7 +43,6 @@ namespace UnityEngine
         public override int GetHashCode() => Nv.GetHashCode();
         public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
-        public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
         public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
     }
 
@@ -103,7 +101,6 @@ namespace UnityEngine
         public bool Contains(Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
         public bool Contains(Vector3 p) => Contains((Vector2)p);
         public Vector2 center => new Vector2(x + width / 2, y + height / 2);
-        public override string ToString() => $"(x:{x:F2}, y:{y:F2}, width:{width:F2}, height:{height:F2})";
     }
 
     public struct Color
@@ -132,6 +129,5 @@ namespace UnityEngine
     {
         internal static System.Random rng = new System.Random();
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
-        public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
     }
 }

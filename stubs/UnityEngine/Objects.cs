@@ -79,7 +79,7 @@ namespace UnityEngine
         }
     }
 
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+    public enum PrimitiveType { Sphere }
     public enum Space { World, Self }
 
     public class Component : Object
@@ -163,7 +163,6 @@ namespace UnityEngine
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
         public void Translate(float x, float y, float z) => position += rotation * new Vector3(x, y, z);
         public void Rotate(Vector3 eulers) => lr = lr * Quaternion.Euler(eulers);
