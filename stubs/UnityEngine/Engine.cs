@@ -49,13 +49,13 @@ namespace UnityEngine
         /// <summary>Marks a GameObject (and its children) as a prefab: kept out of the scene.</summary>
         public static GameObject MakePrefab(GameObject go)
         {
-            foreach (var g in Tree(go)) { g.prefab = true; scene.Remove(g); }
+            foreach (var g in Tree(go)) scene.Remove(g);
             return go;
         }
         public static IEnumerable<GameObject> Objects => Live();
         public static IEnumerable<KeyValuePair<string, object>> Prefs => PlayerPrefs.prefs.OrderBy(p => p.Key, StringComparer.Ordinal);
         /// <summary>Runs something of a service at the next frame, as a plugin's callback arrives.</summary>
-        public static void Later(Action action) => later.Add(action);
+        internal static void Later(Action action) => later.Add(action);
 
         public static void Step(int frames = 1)
         {
@@ -97,11 +97,8 @@ namespace UnityEngine
                 {
                     b.awoken = true; again = true; Send(b, "Awake");
                 }
-                foreach (var b in Behaviours().Where(b => b.awoken && !b.started && b.enabled).ToArray())
-                {
-                    if (!b.isActiveAndEnabled) continue;
-                    b.started = true; again = true; Send(b, "Start");
-                }
+                foreach (var b in Behaviours().Where(b => b.awoken && !b.started).ToArray())
+                    if (b.isActiveAndEnabled) { b.started = true; again = true; Send(b, "Start"); }
             }
         }
 

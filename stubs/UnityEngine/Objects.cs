@@ -33,7 +33,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         bool on = true;
-        internal bool prefab, kept;
+        internal bool kept;
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
 
