@@ -34,6 +34,7 @@ public class PlayTests
         Assert.True(Obj("HUD").activeSelf);
         Assert.False(popup.targetsPop.activeSelf);
         Assert.Equal("Shoot 6 bottles", Text("MissionText"));
+        Assert.Equal(70, Camera.main.fieldOfView);
     }
 
     [Fact]
@@ -58,6 +59,9 @@ public class PlayTests
         Assert.Null(GameObject.Find("bottleblue"));
         Assert.NotNull(GameObject.Find("particalsBlue(Clone)"));
         Assert.Equal("Shoot", Obj("Gun1").GetComponent<Animation>().playing);
+        var sounds = Get<SoundController>();
+        Assert.Same(sounds.GunShoot, sounds.audioSources[0].clip);
+        Assert.Same(sounds.BottleShoot, sounds.audioSources[1].clip);
         Player.Wait(1.1f);
         Assert.Null(GameObject.Find("particalsBlue(Clone)"));
         Player.Drag(25, 0);
