@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name { get; set; } = "";
+        public virtual string name { get; set; } = "";
         internal bool destroyed;
 
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
@@ -87,7 +87,7 @@ namespace UnityEngine
         internal GameObject go;
         public GameObject gameObject => go;
         public Transform transform => go.transform;
-        public new string name { get => go.name; set => go.name = value; }
+        public override string name { get => go.name; set => go.name = value; }
         public string tag { get => go.tag; set => go.tag = value; }
         public T GetComponent<T>() where T : Component => go.GetComponent<T>();
         public T[] GetComponentsInChildren<T>() where T : Component => go.GetComponentsInChildren<T>();
