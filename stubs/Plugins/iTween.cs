@@ -47,7 +47,11 @@ public class iTween : MonoBehaviour
 
     float Alpha
     {
-        get => GetComponent<GUITexture>() ? GetComponent<GUITexture>().color.a : GetComponent<TextMesh>() ? GetComponent<TextMesh>().color.a : 1;
+        get
+        {
+            var g = GetComponent<GUITexture>(); var m = GetComponent<TextMesh>();
+            return g ? g.color.a : m ? m.color.a : 1;
+        }
         set
         {
             var g = GetComponent<GUITexture>(); if (g) { var c = g.color; c.a = value; g.color = c; }

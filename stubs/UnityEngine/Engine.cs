@@ -102,8 +102,11 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours() =>
-            Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => !b.destroyed);
+        /// <summary>The components of type T on the scene's objects that are active in the hierarchy.</summary>
+        internal static IEnumerable<T> Active<T>() where T : Component =>
+            Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>());
+
+        static IEnumerable<MonoBehaviour> Behaviours() => Active<MonoBehaviour>().Where(b => !b.destroyed);
 
         static void Call(string message)
         {

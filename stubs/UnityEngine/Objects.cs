@@ -26,7 +26,7 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
         public static void DontDestroyOnLoad(Object obj) => Engine.Keep(obj);
         public static T FindObjectOfType<T>() where T : Component =>
-            Engine.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).FirstOrDefault();
+            Engine.Active<T>().FirstOrDefault();
     }
 
     public sealed class GameObject : Object

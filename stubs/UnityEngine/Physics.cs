@@ -55,7 +55,7 @@ namespace UnityEngine
 
         internal static void Step()
         {
-            foreach (var rb in Engine.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToArray())
+            foreach (var rb in Engine.Active<Rigidbody>().ToArray())
             {
                 if (rb.useGravity) rb.velocity += gravity * Time.deltaTime;
                 rb.transform.position += rb.velocity * Time.deltaTime;
