@@ -113,6 +113,7 @@ public class SelectLevel : MonoBehaviour {
 	void LoadNextLevel()
 	{
 		Loading.LevelToLoad = "Level" + levelnum.ToString();
+		LevelSelectionCs.selectedLevel = LevelSelection.level = levelnum;
 		Application.LoadLevel ("LoadingScene");
 	}
 	

@@ -18,6 +18,20 @@ public class PlayTests
 
     static string Text(string name) => Obj(name).GetComponent<GUIText>().text;
 
+    /// <summary>Taps on the level grid (arrows, then a level), Continue, and the level won with its last target.</summary>
+    public static void WinFromTheGrid((string, object)[] prefs, params string[] taps)
+    {
+        Run("LevelSelection1", prefs.Append(("SelectedGunNumber", 1)).ToArray());
+        foreach (var name in taps) { Player.Tap(name); Player.Wait(0.3f); }
+        Player.Click("SelectLevel", "StoreOfferFunction", "ContinueBtn");
+        Player.Wait(7);
+        Player.Click("TargetPopUp", "ClosePopUp");
+        GameManager.instance.Tgcount = 1;
+        Player.Drag(50, 0);
+        Player.Tap("shoot-button");
+        Player.Wait(0.6f);
+    }
+
     [Fact]
     public void TheTargetsPopupShowsTheCountsAndHoldsTimeUntilClosed()
     {
@@ -128,14 +142,7 @@ public class PlayTests
     [InlineData(5, 5, 9, 9)]
     public void TheLastTargetCompletesTheLevelAndUnlocksTheNextOneOnce(int theme, int unlockedTheme, int levels, int unlockedLevels)
     {
-        Run("Level1", () => { SelectLevel.levelnum = 1; LevelSelectionCs.selectedLevel = 1; },
-            ("SelectedGunNumber", 1), ("UnlockTheme1", theme), ("unlockedLevels", levels));
-        Player.Wait(0.6f);
-        Player.Click("TargetPopUp", "ClosePopUp");
-        GameManager.instance.Tgcount = 1;
-        Player.Drag(50, 0);
-        Player.Tap("shoot-button");
-        Player.Wait(0.6f);
+        WinFromTheGrid(new (string, object)[] { ("UnlockTheme1", theme), ("unlockedLevels", levels) }, "Level1");
         Assert.Equal("LevelComplete", Scene);
         Assert.Equal(unlockedTheme, Int("UnlockTheme1"));
         Assert.Equal(unlockedLevels, Int("unlockedLevels"));
@@ -221,8 +228,8 @@ public class LevelCompleteTests
     [Fact]
     public void TheAwardAndTheLevelScoreAreAddedShownAndSubmitted()
     {
-        Run("LevelComplete", () => LevelSelectionCs.selectedLevel = 3,
-            ("UnlockTheme1", 12), ("TotalScore", 100), ("totalScore", 50), ("totalmoney", 70));
+        PlayTests.WinFromTheGrid(new (string, object)[] { ("UnlockTheme1", 12), ("TotalScore", 100), ("totalScore", 50), ("totalmoney", 70) },
+            "leftarrow", "Level3");
         var lc = Get<levelComplete>();
         var cs = Get<LevelCompleteCs>();
         Assert.Equal(8100, Int("TotalScore"));
