@@ -334,6 +334,7 @@ public static class Scenes
     static void TextMeshMenuScene()
     {
         MainCamera();
+        if (!gameConfigs.mee) Make<gameConfigs>("gameConfigs");
         var menu = Make<Menu>("Menu");
         var gunPanel = menu.gunSelectionPanel = Obj("GunSelectionPanel", null, 0, 0, 10);
         var levelPanel = menu.levelSelectionPanel = Obj("LevelSelectionPanel", null, 0, -30, 10);
@@ -342,7 +343,7 @@ public static class Scenes
 
         var gs = Make<GunSelectionCs>("GunSelectionCs", gunPanel);
         gs.guns = Many(10, i => Obj("gun" + (i + 1), gunPanel, 0, 1));
-        gs.gunsCosts = new[] { 0, 0, 0, 0, 0, 5000, 10000, 20000, 40000, 80000 };
+        gs.gunsCosts = new[] { 0, 0, 1000, 2000, 3000, 5000, 10000, 20000, 40000, 80000 };
         gs.gunsCostsString = new[] { "FREE", "SHARE", "WATCH", "WATCH", "WATCH", "5000", "10000", "20000", "40000", "80000" };
         gs.nextBtn = Button("nextBtnGun", gunPanel, 4, -3);
         gs.preBtn = Button("prevBtnGun", gunPanel, -4, -3);

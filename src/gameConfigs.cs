@@ -3,8 +3,9 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 /// <summary>
-/// The game's ad and config manager: one a run, kept across scenes. runActions shows the ad of a
-/// page's step unless no-ads was bought; jarToast shows the player a short message.
+/// The game's ad and config manager: one a run, kept across scenes, starting the ad service when
+/// it wakes if nothing has yet. runActions shows the ad of a page's step unless no-ads was bought;
+/// jarToast shows the player a short message.
 /// </summary>
 public class gameConfigs : MonoBehaviour
 {
@@ -23,6 +24,8 @@ public class gameConfigs : MonoBehaviour
 	{
 		mee = this;
 		DontDestroyOnLoad (gameObject);
+		if (!Advertisement.isInitialized)
+			Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
 	}
 
 	void Start ()

@@ -1,7 +1,6 @@
 // Purchases, push notifications and the ad manager.
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using Xunit;
 using static Game;
 
@@ -110,11 +109,10 @@ public class PushTests
 public class AdTests
 {
     [Fact]
-    public void EachPageShowsItsAdsOnceReadyUntilNoAdsIsBought()
+    public void EachPageShowsItsAdsFromTheFirstMenuUntilNoAdsIsBought()
     {
         Run("MainMenu");
-        Assert.False(Logged("ad for"));
-        Advertisement.Initialize("test", true);
+        Assert.True(Logged("ad for MENU_page step 1"));
         Application.LoadLevel("LevelComplete");
         Player.Wait(2.1f);
         Assert.True(Logged("ad for LEVELCOMPLETE_page step 1"));
@@ -123,9 +121,6 @@ public class AdTests
         Player.Wait(2.1f);
         Assert.True(Logged("ad for LEVELFAIL_page step 1"));
         Assert.True(Logged("ad for LEVELFAIL_page step 2"));
-        Application.LoadLevel("MainMenu");
-        Player.Wait(0.1f);
-        Assert.True(Logged("ad for MENU_page step 1"));
         PlayerPrefs.SetString(gameConfigs.NoAdsDone, "true");
         Engine.Log.Clear();
         Application.LoadLevel("LevelComplete");

@@ -57,9 +57,10 @@ public class TextMeshMenuTests
         Assert.Equal("1000", gs.totalMoneyTxt.text);
         Assert.Equal("1000", LevelSelectionCs._instance.totalMoneyTxt.text);
         Assert.Equal("1000", Store._instance.totalMoneyTxt.text);
-        Player.Tap("nextBtnGun");
+        Menu(3, ("totalmoney", 900));
         Player.Tap("continueGsBtn");
-        Assert.Equal(1000, Int("totalmoney"));
+        Assert.Equal(900, Int("totalmoney"));
+        Assert.NotEqual("true", Str("gununlocked2"));
         Assert.True(global::Menu._instance.blackBg.activeSelf);
         Assert.True(global::Menu._instance.buyPopUp.activeSelf);
     }
@@ -110,10 +111,7 @@ public class WatchToUnlockTests
     [Fact]
     public void EachWatchedVideoCountsDownAndTheLastUnlocksTheGun()
     {
-        Run("MainMenu", ("SelectedGunNumber", 3));
-        Advertisement.Initialize("test", true);
-        Application.LoadLevel("LevelSelection");
-        Player.Wait(0.1f);
+        Run("LevelSelection", ("SelectedGunNumber", 3));
         var watch = Obj("watchBtn1").GetComponent<WatchToUnlockWeapon>();
         Assert.Equal("Watch 2 videos\nto unlock", watch.WatchText.text);
         Player.Tap("watchBtn1");
@@ -130,9 +128,8 @@ public class WatchToUnlockTests
     [Fact]
     public void WithNoVideoReadyTheGameSaysToWait()
     {
-        Run("MainMenu", ("SelectedGunNumber", 4));
-        Application.LoadLevel("LevelSelection");
-        Player.Wait(0.1f);
+        Run("LevelSelection", ("SelectedGunNumber", 4));
+        typeof(Advertisement).GetProperty("isInitialized").SetValue(null, false);
         Player.Tap("watchBtn2");
         Assert.True(Logged("Toast: Video is getting ready, please wait"));
         Assert.Equal("Watch 3 videos\nto unlock", Obj("watchBtn2").GetComponent<WatchToUnlockWeapon>().WatchText.text);
