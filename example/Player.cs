@@ -36,12 +36,21 @@ public static class Player
         && (g.GetComponent<GUITexture>() || g.GetComponent<Collider>()))
         ?? Engine.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
-    /// <summary>A finger, and the left mouse button, go down on the centre of the object for one frame, up the next.</summary>
+    /// <summary>Where the object's centre shows: a GUITexture's screen rect, else the object through Camera.main; false when off the screen.</summary>
+    static bool OnScreen(GameObject go, out Vector2 centre)
+    {
+        var texture = go.GetComponent<GUITexture>();
+        var cam = Camera.main;
+        Vector3 p = texture ? texture.GetScreenRect().center : cam ? cam.WorldToScreenPoint(go.transform.position) : new Vector3(-1, -1, -1);
+        centre = p;
+        return (texture || p.z > 0) && p.x >= 0 && p.x < Screen.width && p.y >= 0 && p.y < Screen.height;
+    }
+
+    /// <summary>A finger, and the left mouse button, go down on the centre of the object for one frame, up the next; only where that centre is on the screen.</summary>
     public static void Tap(string name)
     {
         var go = Active(name) ?? throw new ArgumentException("no active object " + name);
-        var texture = go.GetComponent<GUITexture>();
-        Vector2 p = texture ? texture.GetScreenRect().center : (Vector2)Camera.main.WorldToScreenPoint(go.transform.position);
+        if (!OnScreen(go, out var p)) throw new ArgumentException(name + " is off the screen");
         Input.HostPointer(p, true);
         Input.HostTouches(new Touch { position = p, phase = TouchPhase.Began });
         Step();
@@ -107,7 +116,7 @@ public static class Player
             if (text && text.enabled && shown) yield return g.name + " = " + text.text;
         }
         yield return "buttons: " + string.Join(" ", Engine.Objects.Where(g => g.activeInHierarchy
-            && (g.GetComponent<GUITexture>() is GUITexture t && t && t.enabled || g.GetComponent<Collider>() is Collider c && c && c.enabled)).Select(g => g.name));
+            && (g.GetComponent<GUITexture>() is GUITexture t && t && t.enabled || g.GetComponent<Collider>() is Collider c && c && c.enabled) && OnScreen(g, out _)).Select(g => g.name));
     }
 
     public static IEnumerable<string> Prefs() => Engine.Prefs.Select(p => p.Key + " = " + p.Value);

@@ -300,9 +300,9 @@ public static class Scenes
 
         MainCamera();
         var cs = Make<LevelCompleteCs>("LevelCompleteCs");
-        var gift = Inactive(Obj("GiftPage", null, 0, 1.5f, 5));
+        var gift = Inactive(Obj("GiftPage", null, 0, 1.5f, 1));
         gift.AddComponent<GiftPage>().giftText = Make<TextMesh>("giftText", gift);
-        Button("claimBtn", gift, 0, -1);
+        Button("claimBtn", gift, 0, -0.2f).GetComponent<Collider>().size = new Vector3(0.6f, 0.3f, 0.1f);
         cs.freeGiftPopup = gift;
         Fill(cs);
         Sounds();

@@ -181,7 +181,7 @@ public class LevelSelectionTests
     }
 
     [Fact]
-    public void ArrowsPageTheSetsOfTen()
+    public void ArrowsPageTheSetsOfTenAndOnlyTheSetInViewTakesTaps()
     {
         Run("LevelSelection1", ("UnlockTheme1", 12));
         Assert.Equal(0, Obj("set2").transform.position.x);
@@ -189,7 +189,11 @@ public class LevelSelectionTests
         Player.Wait(0.3f);
         Assert.Equal(0, Obj("set3").transform.position.x);
         Assert.Equal(10, Obj("set2").transform.position.x);
+        Assert.Throws<System.ArgumentException>(() => Player.Tap("Level13"));
         Player.Tap("leftarrow");
+        Player.Wait(0.3f);
+        Player.Tap("Level13");
+        Assert.Equal(13, SelectLevel.levelnum);
         Player.Tap("leftarrow");
         Player.Wait(0.3f);
         Assert.Equal(0, Obj("set1").transform.position.x);

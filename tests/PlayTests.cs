@@ -387,6 +387,9 @@ public class FreeGiftTests
         Assert.False(cs.blackBg.activeSelf);
         Player.Wait(1);
         Assert.Equal(1.5f, cs.freeGiftPopup.transform.localPosition.y, 3);
+        money = Int("totalmoney");
+        Assert.Throws<System.ArgumentException>(() => Player.Tap("claimBtn"));
+        Assert.Equal(money, Int("totalmoney"));
     }
 
     [Fact]
