@@ -3,8 +3,10 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.Json;
 using UnityEngine;
 
 public static class Player
@@ -120,6 +122,17 @@ public static class Player
     }
 
     public static IEnumerable<string> Prefs() => Engine.Prefs.Select(p => p.Key + " = " + p.Value);
+
+    /// <summary>Reads the saved values from a file, as the phone keeps them between runs.</summary>
+    public static void Load(string file)
+    {
+        foreach (var p in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file)))
+            if (p.Value.ValueKind == JsonValueKind.Number) PlayerPrefs.SetInt(p.Key, p.Value.GetInt32());
+            else PlayerPrefs.SetString(p.Key, p.Value.GetString());
+    }
+
+    /// <summary>Writes the saved values to a file, each with its type: an int as a number, a string as a string.</summary>
+    public static void Save(string file) => File.WriteAllText(file, JsonSerializer.Serialize(Engine.Prefs.ToDictionary(p => p.Key, p => p.Value)));
 
     /// <summary>Runs one command line; an unknown or malformed one is said and skipped.</summary>
     public static void Command(string line)

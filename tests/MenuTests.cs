@@ -18,6 +18,23 @@ public class MainMenuTests
     }
 
     [Fact]
+    public void ASaveFileCarriesTheGunTheMenuSavedIntoALevelOfTheNextRun()
+    {
+        var file = System.IO.Path.GetTempFileName();
+        Run("MainMenu", ("totalmoney", 2500));
+        Player.Save(file);
+        Run("ThemeSelection", () => Player.Load(file));
+        System.IO.File.Delete(file);
+        Assert.Equal("1\n2\n3", Str(InAppPurchaseManager.pricesArrayKey));
+        Assert.Equal(2500, Int("totalmoney"));
+        Player.Tap("Theme2");
+        Player.Tap("Level1");
+        Player.Wait(1);
+        Assert.Equal("Level9", Scene);
+        Assert.False(Logged("Exception"));
+    }
+
+    [Fact]
     public void PlayLoadsGunSelection()
     {
         Run("MainMenu");
