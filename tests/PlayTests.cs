@@ -19,7 +19,7 @@ public class PlayTests
     static string Text(string name) => Obj(name).GetComponent<GUIText>().text;
 
     /// <summary>Taps on the level grid (arrows, then a level), Continue, and the level won with its last target.</summary>
-    public static void WinFromTheGrid((string, object)[] prefs, params string[] taps)
+    internal static void WinFromTheGrid((string, object)[] prefs, params string[] taps)
     {
         Run("LevelSelection1", prefs.Append(("SelectedGunNumber", 1)).ToArray());
         foreach (var name in taps) { Player.Tap(name); Player.Wait(0.3f); }
