@@ -300,6 +300,7 @@ public static class Scenes
 
         MainCamera();
         var cs = Make<LevelCompleteCs>("LevelCompleteCs");
+        // One unit before the camera: the claim button is in view at local y 0 and out of view at 1.5.
         var gift = Inactive(Obj("GiftPage", null, 0, 1.5f, 1));
         gift.AddComponent<GiftPage>().giftText = Make<TextMesh>("giftText", gift);
         Button("claimBtn", gift, 0, -0.2f).GetComponent<Collider>().size = new Vector3(0.6f, 0.3f, 0.1f);
