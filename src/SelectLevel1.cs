@@ -8,6 +8,7 @@ public class SelectLevel1 : MonoBehaviour {
 	{
 
 		String level = "Level" + levelnum.ToString();
+		LevelSelectionCs.selectedLevel = LevelSelection.level = levelnum;
 		Application.LoadLevel (level);
 	}
 

@@ -7,6 +7,7 @@ public class SelectLevel2 : MonoBehaviour {
 	void LoadNextLevel()
 	{
 		String level = "Level" + levelnum.ToString();
+		LevelSelectionCs.selectedLevel = LevelSelection.level = levelnum;
 		Application.LoadLevel (level);
 	}
 

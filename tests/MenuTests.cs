@@ -285,6 +285,8 @@ public class ThemeTests
         Player.Tap("Level3");
         Player.Wait(0.6f);
         Assert.Equal("Level11", Scene);
+        Assert.Equal(11, LevelSelectionCs.selectedLevel);
+        Assert.Equal(11, LevelSelection.level);
 
         Run("ThemeSelection", ("SelectedGunNumber", 1));
         Player.Tap("Theme3");
@@ -295,6 +297,8 @@ public class ThemeTests
         Player.Tap("Level1");
         Player.Wait(0.6f);
         Assert.Equal("Level17", Scene);
+        Assert.Equal(17, LevelSelectionCs.selectedLevel);
+        Assert.Equal(17, LevelSelection.level);
     }
 
     [Fact]
