@@ -23,6 +23,8 @@ public class GiftPage : MonoBehaviour {
 
     public void ClaimReward()
     {
+        // One claim per gift won: a second click while the popup slides out gives nothing.
+        if (!FreeGiftTimer.FreeGiftWon) return;
         GiveRandomGift();
 
 				ClosePopUp();

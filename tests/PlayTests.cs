@@ -380,6 +380,7 @@ public class FreeGiftTests
         Assert.Equal(0, cs.freeGiftPopup.transform.localPosition.y, 3);
         int money = Int("totalmoney");
         Player.Tap("claimBtn");
+        Player.Tap("claimBtn");
         Assert.InRange(Int("totalmoney") - money, 250, 495);
         Assert.Equal(0, (Int("totalmoney") - money) % 5);
         Assert.Equal(Int("totalmoney").ToString(), cs.moneyTxt.text);
