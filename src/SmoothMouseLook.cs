@@ -192,11 +192,11 @@ public class SmoothMouseLook : MonoBehaviour
                         test = false;
                         TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber") - 1].GetComponent<Animation>().Play("Shoot");
                         // The bullet is deducted before the count check, so the check sees what is
-                        // left after this shot.
+                        // left after this shot, and the last bullet leaves 0.
                         GameManager.instance.ReduceBullets();
                         SoundController.Static.playgunshot();
                         print(" count " + GameManager.bulletcount);
-                        if (GameManager.bulletcount > 0)
+                        if (GameManager.bulletcount >= 0)
                         {
                             if (Time.timeScale == 1)
                             {
@@ -323,10 +323,9 @@ public class SmoothMouseLook : MonoBehaviour
             rotationX -= offset;
             rotationY += offset1;
 
-            // Yaw uses the same ±85 default limits. If the camera starts at a yaw beyond them, for
-            // example 180, it snaps to the limit on the first update.
-            rotationX = ClampAngle(rotationX, minimumX, maximumX);
-            rotationY = ClampAngle(rotationY, minimumY, maximumY);
+            // rotationX is the pitch, so it takes the ±85 Y limits; the yaw takes the ±360 X limits.
+            rotationX = ClampAngle(rotationX, minimumY, maximumY);
+            rotationY = ClampAngle(rotationY, minimumX, maximumX);
 
             transform.eulerAngles = new Vector3(rotationX, rotationY, 0);
         }

@@ -59,6 +59,12 @@ public class PlayTests
         Assert.Equal(10, Camera.main.transform.eulerAngles.y, 2);
         Player.Drag(0, 25);
         Assert.Equal(355, Camera.main.transform.eulerAngles.x, 2);
+        Player.Drag(0, 250);
+        Player.Drag(0, 250);
+        Assert.Equal(275, Camera.main.transform.eulerAngles.x, 2);
+        Player.Drag(250, 0);
+        Player.Drag(250, 0);
+        Assert.Equal(110, Camera.main.transform.eulerAngles.y, 2);
     }
 
     [Fact]
@@ -83,6 +89,10 @@ public class PlayTests
         Assert.Equal(10, GameManager.score);
         Assert.Equal(8, gm.btscount);
         Assert.Equal(5, gm.Tgcount);
+        GameManager.bulletcount = gm.btscount = 1;
+        Player.Drag(25, 0);
+        Player.Tap("shoot-button");
+        Assert.Equal(4, gm.Tgcount);
     }
 
     [Fact]
