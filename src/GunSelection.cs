@@ -310,7 +310,7 @@ public class GunSelection : MonoBehaviour {
 		Gun6.transform.rotation = Quaternion.Slerp(Gun6.transform.rotation , ForObj , Time.deltaTime * 150);
 	}
 	void Gun6LeftValues(){
-		Gun6.transform.localScale = Vector3.Lerp(Gun6.transform.localScale , new Vector3(5.368f,8.096f,6.325f),Time.deltaTime * 1.5f);
+		Gun6.transform.localScale = Vector3.Lerp(Gun6.transform.localScale , new Vector3(7.057f,9.026f,5.98f),Time.deltaTime * 1.5f);
 		Gun6.transform.localPosition = Vector3.Lerp(Gun6.transform.localPosition , new Vector3(-1f, -0f,1.25f),Time.deltaTime * 1.5f);
 		Quaternion ForObj = Quaternion.Euler(0,261,0);
 		Gun6.transform.rotation = Quaternion.Slerp(Gun6.transform.rotation , ForObj , Time.deltaTime * 150);
@@ -356,7 +356,7 @@ public class GunSelection : MonoBehaviour {
 		Gun9.transform.rotation = Quaternion.Slerp(Gun9.transform.rotation , ForObj , Time.deltaTime * 150);
 	}
 	void Gun9LeftValues(){
-		Gun8.transform.localScale = Vector3.Lerp(Gun8.transform.localScale , new Vector3(4.654f,4.654f,4.654f),Time.deltaTime * 1.5f);
+		Gun9.transform.localScale = Vector3.Lerp(Gun9.transform.localScale , new Vector3(15f,15f,15f),Time.deltaTime * 1.5f);
 		Gun9.transform.localPosition = Vector3.Lerp(Gun9.transform.localPosition , new Vector3(-1.2f,0f,2.2f),Time.deltaTime * 1.5f);
 		Quaternion ForObj = Quaternion.Euler(0,256,0);
 		Gun9.transform.rotation = Quaternion.Slerp(Gun9.transform.rotation , ForObj , Time.deltaTime * 150);
@@ -458,7 +458,7 @@ public class GunSelection : MonoBehaviour {
 			
 			
 		} 
-		if (CurrentCount == 5) {
+		if (CurrentCount == 5 && IsClickRight) {
 			
 			Gun6Obj.gameObject.SetActive(true);
 			
@@ -480,7 +480,7 @@ public class GunSelection : MonoBehaviour {
 			
 			
 		} 
-		if (CurrentCount == 6) {
+		if (CurrentCount == 6 && IsClickRight) {
 			
 			Gun7Obj.gameObject.SetActive(true);
 			
@@ -505,7 +505,7 @@ public class GunSelection : MonoBehaviour {
 			
 			
 		} 
-		if (CurrentCount == 7) {
+		if (CurrentCount == 7 && IsClickRight) {
 			
 			Gun8Obj.gameObject.SetActive(true);
 			
@@ -529,7 +529,7 @@ public class GunSelection : MonoBehaviour {
 			Gun8RightValues();
 			
 		} 
-		if (CurrentCount == 8) {
+		if (CurrentCount == 8 && IsClickRight) {
 			
 			Gun9Obj.gameObject.SetActive(true);
 			
@@ -552,7 +552,7 @@ public class GunSelection : MonoBehaviour {
 			Gun9RightValues();
 			
 		} 
-		if (CurrentCount == 9) {
+		if (CurrentCount == 9 && IsClickRight) {
 			
 			Gun10Obj.gameObject.SetActive(true);
 			
@@ -574,7 +574,7 @@ public class GunSelection : MonoBehaviour {
 			Gun10RightValues();
 			
 		} 
-		if (CurrentCount == 10) {
+		if (CurrentCount == 10 && IsClickRight) {
 			
 			
 			

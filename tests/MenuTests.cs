@@ -128,6 +128,14 @@ public class GunSelectionTests
         Player.Click("GunSelection", "ButtonActions", "Prev");
         Assert.Equal(1, gs.CurrentCount);
         Assert.True(gs.Gun1.GetComponent<RotateY>().enabled);
+        Player.Wait(1.3f);
+        for (int i = 0; i < 6; i++) { Player.Click("GunSelection", "ButtonActions", "Next"); Player.Wait(1.3f); }
+        Player.Wait(2);
+        Assert.True((gs.Gun6.transform.localScale - new Vector3(7.057f, 9.026f, 5.98f)).magnitude < 0.1f);
+        gs.MiddleMovePosBack1.transform.position = new Vector3(3, 0, 0);
+        Player.Click("GunSelection", "ButtonActions", "Prev");
+        Player.Wait(3);
+        Assert.True((gs.Gun6Obj.transform.position - gs.MiddleMovePosBack1.transform.position).magnitude < 0.2f);
     }
 
     [Fact]
