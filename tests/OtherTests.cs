@@ -195,6 +195,7 @@ public class SceneryTests
         Player.Wait(1);
         Assert.Equal(90, spinner.transform.eulerAngles.y - turned, 0);
         Assert.False(holder.cube1);
+        Assert.False(Logged("(at addforce."));
         Assert.True(spark);
         Player.Wait(0.6f);
         Assert.False(spark);
