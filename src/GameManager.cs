@@ -388,14 +388,14 @@ public class GameManager : MonoBehaviour
 
     void Check()
     { // If the target count and the bottle count reaches zero then the level will be completed
-        if (btscount == 0 && Tgcount <= 0)
+        if (btscount == 0 && Tgcount <= 0 && !IsInvoking("LevelCompleted"))
         {
             Tgcount = 0;
             Debug.Log("Completed");
 
             Invoke("LevelCompleted", 0.5f);
         }
-        if (Tgcount <= 0)
+        if (Tgcount <= 0 && !IsInvoking("LevelCompleted"))
         {
             Tgcount = 0;
             Debug.Log("Completed");
