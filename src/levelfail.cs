@@ -173,8 +173,7 @@ public class levelfail : MonoBehaviour {
 			}
 		}
 		
-	   // GetMouseButton is true on every frame the button is held, not only the first.
-	   if (Input.GetMouseButton(0)) {
+	   if (Input.GetMouseButtonDown(0)) {
 	   
 			if (Retry.GetScreenRect().Contains(Input.mousePosition)&& !StoreOffer.gameObject.activeInHierarchy) {
 				SoundController.Static.PlayClickSound();
