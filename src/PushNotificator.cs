@@ -28,6 +28,11 @@ public class PushNotificator : MonoBehaviour
         gameConfigs.TesterEventIm += imtester;
     }
 
+    void OnDestroy()
+    {
+        gameConfigs.TesterEventIm -= imtester;
+    }
+
     void imtester(bool iam)
     {
 

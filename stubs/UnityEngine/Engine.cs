@@ -225,7 +225,7 @@ namespace UnityEngine
             foreach (var g in Tree(go).ToArray())
             {
                 g.destroyed = true;
-                foreach (var c in g.components) c.destroyed = true;
+                foreach (var c in g.components) { if (c is MonoBehaviour b && b.awoken) Send(b, "OnDestroy"); c.destroyed = true; }
                 scene.Remove(g);
             }
             invokes.RemoveAll(i => i.owner.gameObject.destroyed);
