@@ -25,7 +25,7 @@ public class BottleSpawner : MonoBehaviour {
         // indexing throw.
         randomBottle = Random.Range(0, bottles.Length);
 
-        GameObject tempBottle = (GameObject)Instantiate(bottles[randomBottle], transform.position, transform.rotation);
+        Instantiate(bottles[randomBottle], transform.position, transform.rotation);
 
     }
 

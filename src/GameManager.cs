@@ -298,7 +298,7 @@ public class GameManager : MonoBehaviour
         {
             if (Time.timeScale == 1)
             {
-                if (HUD.gameObject.gameObject.activeInHierarchy)
+                if (HUD.gameObject.activeInHierarchy)
                 {
 
                     GamePause();

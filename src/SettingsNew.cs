@@ -40,7 +40,7 @@ public class SettingsNew : MonoBehaviour
             this.DivideY = this.ScreenHeight / current.pixelInset.y;
             this.DivideWidth = this.ScreenWidth / current.pixelInset.width;
             this.DivideHeight = this.ScreenHeight / current.pixelInset.height;
-            current.pixelInset = new Rect((float)Screen.width / this.DivideX, (float)Screen.height / this.DivideY, (float)Screen.width / this.DivideWidth, (float)Screen.height / this.DivideHeight);
+            current.pixelInset = new Rect(Screen.width / this.DivideX, Screen.height / this.DivideY, Screen.width / this.DivideWidth, Screen.height / this.DivideHeight);
         }
     }
     void Update()

@@ -32,7 +32,6 @@ public class Shooting : MonoBehaviour
 
 		// Each touch inside the button rect fires, so two fingers on the button fire twice.
 		if (Input.GetMouseButtonDown (0)) {
-			int tc = Input.touchCount;
 			if (Input.touchCount > 0) {
 				for (int i =0; i < Input.touchCount; i++) {
 					Rect buttonRect = button.GetScreenRect ();

@@ -108,8 +108,7 @@ public class SmoothMouseLook : MonoBehaviour
         originalRotation = myTransform.localRotation;
         print(originalRotation);
         // Keeps only the camera's yaw, with pitch and roll reset to 0.
-        Vector3 temp = new Vector3(0, Camera.main.transform.eulerAngles.y, 0);
-        originalRotation.eulerAngles = temp;
+        originalRotation.eulerAngles = new Vector3(0, Camera.main.transform.eulerAngles.y, 0);
         sensitivityAmt = sensitivity;
     }
 
@@ -127,9 +126,6 @@ public class SmoothMouseLook : MonoBehaviour
         float y = Screen.height / 2;
         Ray ray = Camera.main.ScreenPointToRay(new Vector3(x, y, 0f));
         RaycastHit hit;
-
-        Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
-        RaycastHit hit1;
 
 
 

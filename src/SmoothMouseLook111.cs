@@ -51,8 +51,7 @@ public class SmoothMouseLook111 : MonoBehaviour
 		myTransform = transform;
 		originalRotation = myTransform.localRotation;
 		
-		Vector3 angl = new Vector3(0, Camera.main.transform.eulerAngles.y, 0);
-		originalRotation.eulerAngles = angl;
+		originalRotation.eulerAngles = new Vector3(0, Camera.main.transform.eulerAngles.y, 0);
 
 		sensitivityAmt = sensitivity;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Prime31;
 using System.Collections.Generic;
-using Prime31;
 using UnityEngine.UI;
 
 /// <summary>
@@ -131,7 +130,7 @@ public class levelComplete : MonoBehaviour {
 	
 		print ("TotalScore");
 		// Submits the saved running total, not this level's award.
-		Prime31.PlayGameServices.submitScore(GSConfig.LeaderBoardID, (long) PlayerPrefs.GetInt("TotalScore"),string.Empty);//submitting score to leaderboard
+		Prime31.PlayGameServices.submitScore(GSConfig.LeaderBoardID, PlayerPrefs.GetInt("TotalScore"),string.Empty);//submitting score to leaderboard
 	
 		Invoke ("CheckAch", 1f);
 		
