@@ -33,10 +33,10 @@ public class PushNotificator : MonoBehaviour
         gameConfigs.TesterEventIm -= imtester;
     }
 
-    void imtester(bool iam)
+    void imtester(bool isTester)
     {
 
-        if (iam)
+        if (isTester)
         {
             Debug.Log("I'm tester..");
             setPushTag("testertimuz", "1");
@@ -62,32 +62,32 @@ public class PushNotificator : MonoBehaviour
             if (additionalData.ContainsKey("coins"))
             {
 
-                int pushddta;
+                int coins;
                 // Values arrive as objects and are parsed from their text. Null or non-integer
                 // values are ignored. A negative number is added as is and lowers the total.
-                if (additionalData["coins"] != null && int.TryParse(additionalData["coins"].ToString(), out pushddta))
+                if (additionalData["coins"] != null && int.TryParse(additionalData["coins"].ToString(), out coins))
                 {
                     int currentcoin = PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable);
-                    currentcoin += pushddta;
+                    currentcoin += coins;
                     PlayerPrefs.SetInt(GlobalVariables.sTotalCoinsAvaliable, currentcoin);
                     gameConfigs.mee.jarToast(additionalData["coins"].ToString() + " Coins added successfully..");
                 }
             }
             if (additionalData.ContainsKey("train"))
             {
-                int pushddta;
+                int train;
                 // One character per train, where '1' means unlocked. The default unlocks only
                 // index 0 of ten.
                 string unlocked = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString, "1000000000");
 
                 // The bounds check keeps Remove and Insert from throwing. For example, train=3 on
                 // "1000000000" gives "1001000000".
-                if (additionalData["train"] != null && int.TryParse(additionalData["train"].ToString(), out pushddta) && pushddta >= 0 && pushddta < unlocked.Length)
+                if (additionalData["train"] != null && int.TryParse(additionalData["train"].ToString(), out train) && train >= 0 && train < unlocked.Length)
                 {
                     // Removing one character and inserting one at the same index replaces it, so
                     // the string length stays the same.
-                    string before = unlocked.Remove(pushddta, 1);
-                    string after = before.Insert(pushddta, "1");
+                    string before = unlocked.Remove(train, 1);
+                    string after = before.Insert(train, "1");
 
                     PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString, after);
 
@@ -105,13 +105,13 @@ public class PushNotificator : MonoBehaviour
 
     }
 
-    public static void setPushTag(string keyyy, string valuee)
+    public static void setPushTag(string key, string value)
     {
-        OneSignal.SendTag(keyyy, valuee);
+        OneSignal.SendTag(key, value);
     }
 
     /// <summary>
-    /// Calls ShowwklylNotification five times, at 3-day steps. One step is 3*24*60*60 = 259200 s,
+    /// Calls ShowWeeklyNotification five times, at 3-day steps. One step is 3*24*60*60 = 259200 s,
     /// so the delays run from 259200 s (i=1) to 1296000 s (i=5).
     /// </summary>
     public static void ShowLocalNotification(int seconds)
@@ -119,7 +119,7 @@ public class PushNotificator : MonoBehaviour
         ClearLocalNotifications();
         for (int i = 1; i < 6; i++)
         {
-            ShowwklylNotification(i * 3 * 24 * 60 * 60);
+            ShowWeeklyNotification(i * 3 * 24 * 60 * 60);
         }
     }
 
@@ -127,12 +127,12 @@ public class PushNotificator : MonoBehaviour
     {
     }
 
-    public static void ShowwklylNotification(int seconds)
+    public static void ShowWeeklyNotification(int seconds)
     {
         // The int overload of Random.Range excludes the maximum, so the index is always inside
         // localNotifList.
-        int rndd =UnityEngine.Random.Range(0, localNotifList.Length);
-        Debug.Log("----wklyNotification rnd::"+rndd);
+        int randomIndex =UnityEngine.Random.Range(0, localNotifList.Length);
+        Debug.Log("----wklyNotification rnd::"+randomIndex);
 
         if (PlayerPrefs.HasKey("wklyNotificationID"))
         {
