@@ -66,8 +66,8 @@ public class SelectLevel : MonoBehaviour {
 			if (leftarrow.GetScreenRect ().Contains (Input.mousePosition)) {
 				iTween.PunchScale(leftarrow .gameObject, iTween.Hash("x",-0.01,"y",-0.01));
 														SoundController.Static.PlayClickSound ();
-				if (no > 1) {
-					no--;
+				if (currentSet > 1) {
+					currentSet--;
 				}
 				Invoke("CheckLevelPosition",0.2f);
 				
@@ -76,8 +76,8 @@ public class SelectLevel : MonoBehaviour {
 			if (rightarrow.GetScreenRect ().Contains (Input.mousePosition)) {
 				iTween.PunchScale(rightarrow .gameObject, iTween.Hash("x",-0.01,"y",-0.01));
 													SoundController.Static.PlayClickSound ();
-				if (no < 5) {
-					no++;
+				if (currentSet < 5) {
+					currentSet++;
 				}				Invoke("CheckLevelPosition",0.2f);
 			}
 
@@ -89,23 +89,23 @@ public class SelectLevel : MonoBehaviour {
 
 	void CheckLevelPosition()
 	{
-		if (no == 1) {
+		if (currentSet == 1) {
 			
 			left ();
 			
 		}
 
-		if (no == 2) {
+		if (currentSet == 2) {
 			
 			center ();
 			
 		}
 		
-		if (no == 3)
+		if (currentSet == 3)
 			right ();
-		if (no == 4)
+		if (currentSet == 4)
 			Completeright ();
-		if (no == 5)
+		if (currentSet == 5)
 			Completeright1 ();
 		
 	}
@@ -378,32 +378,32 @@ public class SelectLevel : MonoBehaviour {
 			SkipLevel.gameObject.SetActive(false);
 		}
 		if (PlayerPrefs.GetInt("UnlockTheme1") <= 10)
-		{no=1;left ();
+		{currentSet=1;left ();
 			
 		}
 		
 		if (PlayerPrefs.GetInt("UnlockTheme1") > 10 && PlayerPrefs.GetInt("UnlockTheme1") <= 20)
 		{
-			no=2;
+			currentSet=2;
 			center ();
 			
 		}
 		
 		if (PlayerPrefs.GetInt("UnlockTheme1") > 20 && PlayerPrefs.GetInt("UnlockTheme1") <= 30)
 		{
-			no = 3; right ();
+			currentSet = 3; right ();
 			
 		}
 		
 		if (PlayerPrefs.GetInt("UnlockTheme1") > 30 && PlayerPrefs.GetInt("UnlockTheme1") <= 40)
 		{
-			no = 4;
+			currentSet = 4;
 			Completeright ();
 			
 		}
 		if (PlayerPrefs.GetInt("UnlockTheme1") > 40)
 		{
-			no = 5;
+			currentSet = 5;
 			Completeright1 ();
 			
 		}
@@ -441,7 +441,7 @@ public class SelectLevel : MonoBehaviour {
 		Check ();
 
 	}
-	int no;
+	int currentSet;
 	void CheckStorePrices(){
 
 				for (int i = 0; i < BuyPrices.Length; i++) 

@@ -50,8 +50,8 @@ public class SmoothMouseLook : MonoBehaviour
     private Transform myTransform;
     //***********************************************//
     Vector3 speed = new Vector3(0.0f, 1.0f, 0.0f);
-    float offset = 1.0f;
-    float offset1 = 1.0f;
+    float pitchOffset = 1.0f;
+    float yawOffset = 1.0f;
     public GameObject[] TotalGuns;
     public static bool missionclicked;
 
@@ -99,8 +99,8 @@ public class SmoothMouseLook : MonoBehaviour
         shootbutton = GameObject.Find("shoot-button").GetComponent<GUITexture>();
         righttouchpad = GameObject.Find("touchpad").GetComponent<GUITexture>();
         missionclicked = true;
-        offset = 0.0f;
-        offset1 = 0.0f;
+        pitchOffset = 0.0f;
+        yawOffset = 0.0f;
         cam = GameObject.Find("Main Camera");
         if (GetComponent<Rigidbody>())
             GetComponent<Rigidbody>().freezeRotation = true;
@@ -115,12 +115,12 @@ public class SmoothMouseLook : MonoBehaviour
     private bool onpress;
     private float ydiff, inity, xdiff, initx, dummyx, dummyy;
 
-    private bool test;
+    private bool bottleHit;
     void Update()
     {
-        waiting();
+        LookAndShoot();
     }
-    void waiting()
+    void LookAndShoot()
     {
         float x = Screen.width / 2;
         float y = Screen.height / 2;
@@ -160,23 +160,23 @@ public class SmoothMouseLook : MonoBehaviour
                                 initx = t.position.x;
                                 ydiff = t.position.y - inity;
                                 inity = t.position.y;
-                                offset = ydiff * 0.2f;
-                                offset1 = xdiff * 0.2f;
+                                pitchOffset = ydiff * 0.2f;
+                                yawOffset = xdiff * 0.2f;
                             }
                         }
                         else
                         {
                             // A finger held still produces zero offset, so rotation stops without
                             // lifting.
-                            offset = ydiff * 0.0f;
-                            offset1 = xdiff * 0.0f;
+                            pitchOffset = ydiff * 0.0f;
+                            yawOffset = xdiff * 0.0f;
                         }
                     }
                     if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled)
                     {
                         onpress = false;
-                        offset = 0;
-                        offset1 = 0;
+                        pitchOffset = 0;
+                        yawOffset = 0;
                     }
                 }
 
@@ -185,7 +185,7 @@ public class SmoothMouseLook : MonoBehaviour
                     if (t.phase == TouchPhase.Began)
                     {
                         // Reset per tap so at most one bottle scores per shot.
-                        test = false;
+                        bottleHit = false;
                         TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber") - 1].GetComponent<Animation>().Play("Shoot");
                         // The bullet is deducted before the count check, so the check sees what is
                         // left after this shot, and the last bullet leaves 0.
@@ -201,9 +201,9 @@ public class SmoothMouseLook : MonoBehaviour
                                 {
                                     if (hit.collider.gameObject.tag == "bottleblue")
                                     {
-                                        if (!test)
+                                        if (!bottleHit)
                                         {
-                                            test = true;
+                                            bottleHit = true;
                                             SoundController.Static.Playbottleshoot();
                                             GameObject explosion = Instantiate(particalsBlue, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation) as GameObject;
                                             Destroy(explosion, 1.0f);
@@ -215,9 +215,9 @@ public class SmoothMouseLook : MonoBehaviour
                                     }
                                     if (hit.collider.gameObject.tag == "bottlered")
                                     {
-                                        if (!test)
+                                        if (!bottleHit)
                                         {
-                                            test = true;
+                                            bottleHit = true;
                                             SoundController.Static.Playbottleshoot();
                                             Debug.Log("red");
                                             GameObject explosion = Instantiate(particalsRed, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation) as GameObject;
@@ -231,9 +231,9 @@ public class SmoothMouseLook : MonoBehaviour
 
                                     if (hit.collider.gameObject.tag == "bottleGreen")
                                     {
-                                        if (!test)
+                                        if (!bottleHit)
                                         {
-                                            test = true;
+                                            bottleHit = true;
                                             SoundController.Static.Playbottleshoot();
                                             print("green");
                                             GameObject explosion = Instantiate(particalsGreen, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation) as GameObject;
@@ -246,9 +246,9 @@ public class SmoothMouseLook : MonoBehaviour
                                     }
                                     if (hit.collider.gameObject.tag == "bottleYellow")
                                     {
-                                        if (!test)
+                                        if (!bottleHit)
                                         {
-                                            test = true;
+                                            bottleHit = true;
                                             SoundController.Static.Playbottleshoot();
                                             GameObject explosion = Instantiate(particalsYellow, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation) as GameObject;
                                             Destroy(explosion, 1.0f);
@@ -260,9 +260,9 @@ public class SmoothMouseLook : MonoBehaviour
                                     }
                                     if (hit.collider.gameObject.tag == "bottlePink")
                                     {
-                                        if (!test)
+                                        if (!bottleHit)
                                         {
-                                            test = true;
+                                            bottleHit = true;
                                             SoundController.Static.Playbottleshoot();
                                             GameObject explosion = Instantiate(particalsPink, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation) as GameObject;
                                             Destroy(explosion, 1.0f);
@@ -276,9 +276,9 @@ public class SmoothMouseLook : MonoBehaviour
                                     // extra time, besides lowering the target count.
                                     if (hit.collider.gameObject.tag == "Spclbottle")
                                     {
-                                        if (!test)
+                                        if (!bottleHit)
                                         {
-                                            test = true;
+                                            bottleHit = true;
                                             SoundController.Static.Playbottleshoot();
                                             GameObject explosion = Instantiate(particalsSpcl, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation) as GameObject;
                                             Debug.Log("Score +2");
@@ -291,7 +291,7 @@ public class SmoothMouseLook : MonoBehaviour
                                         }
                                         print("collision happend");
                                     }
-                                    // A box is not guarded by test and does not count as a target.
+                                    // A box is not guarded by bottleHit and does not count as a target.
                                     // It only adds bullets.
                                     if (hit.collider.gameObject.tag == "Box")
                                     {
@@ -312,12 +312,12 @@ public class SmoothMouseLook : MonoBehaviour
             }
 
 
-            transform.localEulerAngles += new Vector3(offset, offset1, 0.0f);
+            transform.localEulerAngles += new Vector3(pitchOffset, yawOffset, 0.0f);
 
             // Pitch is subtracted, so dragging up tilts the view up. In Unity a positive X angle
             // looks down.
-            rotationX -= offset;
-            rotationY += offset1;
+            rotationX -= pitchOffset;
+            rotationY += yawOffset;
 
             // rotationX is the pitch, so it takes the ±85 Y limits; the yaw takes the ±360 X limits.
             rotationX = ClampAngle(rotationX, minimumY, maximumY);

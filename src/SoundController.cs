@@ -26,7 +26,7 @@ public class SoundController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("soundKey") == 0)
         {
-            swithAudioSources(BottleShoot);
+            switchAudioSources(BottleShoot);
         }
     }
     public void PlayClickSound()
@@ -54,7 +54,7 @@ public class SoundController : MonoBehaviour
     /// Uses the second source when the first is still playing, so rapid bottle breaks are spread
     /// across two sources. audioSources needs at least two entries.
     /// </summary>
-    private void swithAudioSources(AudioClip clip)
+    private void switchAudioSources(AudioClip clip)
     {
         if (audioSources[0].isPlaying)
         {

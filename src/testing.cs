@@ -14,14 +14,14 @@ public class testing : MonoBehaviour {
         {
             for (int j = 0; j < 1; j++)
             {
-                GameObject capsule = GameObject.CreatePrimitive(PrimitiveType.Sphere);
+                GameObject ball = GameObject.CreatePrimitive(PrimitiveType.Sphere);
 
-                capsule.AddComponent<Rigidbody>();
+                ball.AddComponent<Rigidbody>();
 
                 
 
-                capsule.transform.position = new Vector3(0, 0, -5);
-                capsule.GetComponent<Rigidbody>().AddForce(0,300,300);
+                ball.transform.position = new Vector3(0, 0, -5);
+                ball.GetComponent<Rigidbody>().AddForce(0,300,300);
                
             }
         }
